@@ -1,0 +1,73 @@
+using System.Linq;
+using System.Windows.Forms;
+using Kitware.VTK;
+using Xunit;
+
+namespace SPIActiViz.Tests
+{
+    public class SPIActiVizTests
+    {
+        /// <summary>
+        /// Shows a new control in the form and returns its panel1 and button1.
+        /// </summary>
+        private static Control Show(Form form, out Button button)
+        {
+            SPIActiViz control = new SPIActiViz();
+            form.Controls.Add(control);
+            form.Show();
+            button = (Button)control.Controls.Find("button1", true).Single();
+            return control.Controls.Find("panel1", true).Single();
+        }
+
+        [Fact]
+        public void Button1DocksAViewHoldingTheScene()
+        {
+            using (Form form = new Form())
+            {
+                Button button;
+                Control panel = Show(form, out button);
+                button.PerformClick();
+
+                RenderWindowControl view = Assert.IsType<RenderWindowControl>(panel.Controls.Cast<Control>().Single());
+                Assert.Equal("_renwin", view.Name);
+                Assert.Equal(DockStyle.Fill, view.Dock);
+                vtkRenderer renderer = view.RenderWindow.GetRenderers().GetFirstRenderer();
+                vtkPolyDataMapper mapper = renderer.Actors.Single().Mapper;
+                vtkPolyData data = mapper.Input;
+                double[][] corners =
+                {
+                    new[] { 0.0, 0, 0 }, new[] { 1.0, 0, 0 }, new[] { 1.0, 1, 0 }, new[] { 0.0, 1, 0 },
+                    new[] { 0.0, 0, 1 }, new[] { 1.0, 0, 1 }, new[] { 1.0, 1, 1 }, new[] { 0.0, 1, 1 },
+                };
+                Assert.Equal(corners, data.Points.Points);
+                Assert.Equal(new long[] { 0, 1, 2 }, data.Polys.Cells.Single().GetPointIds().Ids);
+                Assert.Equal(new float[] { 1, 9, 3, 4, 5, 6, 7, 8 }, data.GetPointData().Scalars.Values);
+                Assert.Equal(new[] { 1.0, 8.0 }, mapper.ScalarRange);
+                Assert.True(mapper.ScalarVisibility);
+                Assert.Equal(10, mapper.LookupTable.Points.Count);
+                vtkScalarBarActor bar = renderer.Actors2D.Single();
+                Assert.Equal("xxx", bar.Title);
+                Assert.Equal(5, bar.NumberOfLabels);
+                Assert.Same(mapper.LookupTable, bar.LookupTable);
+            }
+        }
+
+        [Fact]
+        public void EachClickAddsAViewOnTop()
+        {
+            using (Form form = new Form())
+            {
+                Button button;
+                Control panel = Show(form, out button);
+                button.PerformClick();
+                Control first = panel.Controls[0];
+                button.PerformClick();
+
+                Assert.Equal(2, panel.Controls.Count);
+                Assert.Same(first, panel.Controls[1]);
+                RenderWindowControl top = (RenderWindowControl)panel.Controls[0];
+                Assert.Single(top.RenderWindow.GetRenderers().GetFirstRenderer().Actors);
+            }
+        }
+    }
+}
