@@ -8,14 +8,15 @@ namespace SPIActiViz.Tests
     public class SPIActiVizTests
     {
         /// <summary>
-        /// Shows a new control in the form and returns its panel1 and button1.
+        /// Shows a new control in the form, clicks its button1 once and returns its panel1 and button1.
         /// </summary>
-        private static Control Show(Form form, out Button button)
+        private static Control ShowAndClick(Form form, out Button button)
         {
             SPIActiViz control = new SPIActiViz();
             form.Controls.Add(control);
             form.Show();
             button = (Button)control.Controls.Find("button1", true).Single();
+            button.PerformClick();
             return control.Controls.Find("panel1", true).Single();
         }
 
@@ -25,8 +26,7 @@ namespace SPIActiViz.Tests
             using (Form form = new Form())
             {
                 Button button;
-                Control panel = Show(form, out button);
-                button.PerformClick();
+                Control panel = ShowAndClick(form, out button);
 
                 RenderWindowControl view = Assert.IsType<RenderWindowControl>(panel.Controls.Cast<Control>().Single());
                 Assert.Equal("_renwin", view.Name);
@@ -58,8 +58,7 @@ namespace SPIActiViz.Tests
             using (Form form = new Form())
             {
                 Button button;
-                Control panel = Show(form, out button);
-                button.PerformClick();
+                Control panel = ShowAndClick(form, out button);
                 Control first = panel.Controls[0];
                 button.PerformClick();
 
