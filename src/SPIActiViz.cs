@@ -155,6 +155,17 @@ namespace SPIActiViz
 
             vtkCellArray Tris = vtkCellArray.New();
             Tris.InsertNextCell(tri0);
+            Tris.InsertNextCell(tri1);
+            Tris.InsertNextCell(tri2);
+            Tris.InsertNextCell(tri3);
+            Tris.InsertNextCell(tri4);
+            Tris.InsertNextCell(tri5);
+            Tris.InsertNextCell(tri6);
+            Tris.InsertNextCell(tri7);
+            Tris.InsertNextCell(tri8);
+            Tris.InsertNextCell(tri9);
+            Tris.InsertNextCell(tri10);
+            Tris.InsertNextCell(tri11);
 
             vtkPolyData trisData = vtkPolyData.New();
             trisData.SetPoints(points);
@@ -188,7 +199,7 @@ namespace SPIActiViz
             ctf.AddRGBPoint(7.0, 7.0 / 255.0, 40.0 / 255.0, 232.0 / 255.0);
             ctf.AddRGBPoint(8.0, 38.0 / 255.0, 0.0 / 255.0, 228.0 / 255.0);
             ctf.AddRGBPoint(9.0, 226.0 / 255.0, 0.0 / 255.0, 234.0 / 255.0);
-            ctf.AddRGBPoint(8.0, 230.0 / 255.0, 153.0 / 255.0, 224.0 / 255.0);
+            ctf.AddRGBPoint(6.0, 230.0 / 255.0, 153.0 / 255.0, 224.0 / 255.0);
 
             vtkPolyDataMapper trisMapper = vtkPolyDataMapper.New();
             trisMapper.SetInput(trisData);

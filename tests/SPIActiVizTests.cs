@@ -40,7 +40,13 @@ namespace SPIActiViz.Tests
                     new[] { 0.0, 0, 1 }, new[] { 1.0, 0, 1 }, new[] { 1.0, 1, 1 }, new[] { 0.0, 1, 1 },
                 };
                 Assert.Equal(corners, data.Points.Points);
-                Assert.Equal(new long[] { 0, 1, 2 }, data.Polys.Cells.Single().GetPointIds().Ids);
+                long[][] triangles =
+                {
+                    new long[] { 0, 1, 2 }, new long[] { 0, 2, 3 }, new long[] { 4, 5, 6 }, new long[] { 4, 6, 7 },
+                    new long[] { 0, 1, 5 }, new long[] { 0, 4, 5 }, new long[] { 1, 2, 6 }, new long[] { 6, 5, 1 },
+                    new long[] { 2, 3, 7 }, new long[] { 7, 6, 2 }, new long[] { 0, 3, 7 }, new long[] { 4, 0, 7 },
+                };
+                Assert.Equal(triangles, data.Polys.Cells.Select(cell => cell.GetPointIds().Ids.ToArray()));
                 Assert.Equal(new float[] { 1, 9, 3, 4, 5, 6, 7, 8 }, data.GetPointData().Scalars.Values);
                 Assert.Equal(new[] { 1.0, 8.0 }, mapper.ScalarRange);
                 Assert.True(mapper.ScalarVisibility);
