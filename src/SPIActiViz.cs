@@ -175,14 +175,14 @@ namespace SPIActiViz
             vtkFloatArray scalars = vtkFloatArray.New();
             scalars.SetNumberOfComponents(3);
 
-            temp.InsertNextValue((float)1);
-            temp.InsertNextValue((float)9);
-            temp.InsertNextValue((float)3);
-            temp.InsertNextValue((float)4);
-            temp.InsertNextValue((float)5);
-            temp.InsertNextValue((float)6);
-            temp.InsertNextValue((float)7);
-            temp.InsertNextValue((float)8);
+            temp.InsertNextValue(1);
+            temp.InsertNextValue(9);
+            temp.InsertNextValue(3);
+            temp.InsertNextValue(4);
+            temp.InsertNextValue(5);
+            temp.InsertNextValue(6);
+            temp.InsertNextValue(7);
+            temp.InsertNextValue(8);
             // One scalar per point, in point order: point 0 gets 1, point 1 gets 9, point 2 gets
             // 3, and so on.
             trisData.GetPointData().SetScalars(temp);
