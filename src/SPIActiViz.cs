@@ -223,7 +223,6 @@ namespace SPIActiViz
 
             vtkRenderer renderer = control.RenderWindow.GetRenderers().GetFirstRenderer();
 
-            vtkRenderWindow renWin = control.RenderWindow;
             renderer.AddActor(trisActor);
             renderer.AddActor2D(sbc);
         }
