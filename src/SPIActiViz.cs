@@ -242,7 +242,7 @@ namespace SPIActiViz
             // Fill docking overrides the Location and Size above, so the view fills panel1.
             _renwin.Dock = DockStyle.Fill;
             // Add the RenderWindow's OnLoad event
-           _renwin.Load += new System.EventHandler(this._renwin_Load);
+            _renwin.Load += new System.EventHandler(this._renwin_Load);
 
             panel1.Controls.Add(_renwin);
             // Each click adds another control to panel1, and the newest is placed on top.
